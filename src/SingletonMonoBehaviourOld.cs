@@ -1,0 +1,6 @@
+using UnityEngine;
+
+//旧名のシングルトン
+public class SingletonMonoBehaviourOld<T> : SingletonMonoBehaviour<T> where T : MonoBehaviour
+{
+}

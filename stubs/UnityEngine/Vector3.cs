@@ -1,0 +1,24 @@
+// Stand-in for the Unity engine (not a rebuild): Vector3.
+using System;
+
+namespace UnityEngine
+{
+    public struct Vector3
+    {
+        public float x;
+        public float y;
+        public float z;
+
+        public Vector3(float x, float y, float z)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+        }
+
+        public override string ToString()
+        {
+            return FormattableString.Invariant($"({x}, {y}, {z})");
+        }
+    }
+}
