@@ -1,23 +1,12 @@
-// Stand-in for Unity's UI (not a rebuild): InputField, printing the text it is given.
-using System;
-
+// Stand-in for Unity's UI (not a rebuild): InputField, showing what is typed through the Text on its object.
 namespace UnityEngine.UI
 {
     public class InputField : Selectable
     {
-        private string value = "";
-
         public string text
         {
-            get { return value; }
-            set
-            {
-                this.value = value;
-                if (value != "")
-                {
-                    Console.WriteLine(gameObject.name + ": " + value);
-                }
-            }
+            get { return GetComponent<Text>().text; }
+            set { GetComponent<Text>().text = value; }
         }
     }
 }
