@@ -430,6 +430,10 @@ public class GameManager : MonoBehaviour
         {
             GetDoorKey();
         }
+        if (userData.hasUsedDoorKey == 1)
+        {
+            Destroy(imageDoorLock);
+        }
     }
 
     //ヒントの動画を見た時

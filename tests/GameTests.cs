@@ -582,6 +582,8 @@ public class GameTests
         SwitchLight(game);
         game.PushButtonDoorLock();
         Assert.False(game.imageDoorLock.activeSelf);
+        game = Classroom.Load();
+        Assert.False(game.imageDoorLock.activeSelf);
         string screen = Screen(game.PushButtonDoor);
         Assert.Contains("imageMoveDoor isOpen = True", screen);
         Assert.Contains("scene EndingScene", screen);
