@@ -111,7 +111,7 @@ public class GameManager : MonoBehaviour
     //問題３のスイッチ - 矢印の配列
     public GameObject[] arrowSwitch = new GameObject[4];
     public Sprite[] arrowSwitchPicture = new Sprite[4];
-    private int[] switchDirectionList = new int[] { 0, 0, 2, 2 };
+    private int[] switchDirectionList = new int[] { ARROW_OVER, ARROW_OVER, ARROW_UNDER, ARROW_UNDER };
     private const int ARROW_OVER = 0;
     private const int ARROW_RIGHT = 1;
     private const int ARROW_UNDER = 2;
@@ -120,8 +120,8 @@ public class GameManager : MonoBehaviour
 
     //問題４の正解
     public GameObject[] textSwitch = new GameObject[15];
-    private readonly byte[] CORRECT_TEXT_LIST = new byte[] { 1,0,0,0,1,0,0,0,1,0,1,0,1,0,1 };
-    private byte[] answerTextList = new byte[] { 1,1,1,1,1,1,1,1,1,1,1,1,1,1,1 }; 
+    private readonly byte[] CORRECT_TEXT_LIST = new byte[] { OK,NG,NG,NG,OK,NG,NG,NG,OK,NG,OK,NG,OK,NG,OK };
+    private byte[] answerTextList = new byte[] { OK,OK,OK,OK,OK,OK,OK,OK,OK,OK,OK,OK,OK,OK,OK }; 
     private const byte OK = 1;
     private const byte NG = 0;
     public GameObject imageCorrectMark2_3;
