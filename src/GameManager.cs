@@ -1142,8 +1142,7 @@ public class GameManager : MonoBehaviour
                 textSwitch[textNumber].SetActive(false);
                 answerTextList[textNumber] = NG;
                 DisplayMessage("消しゴムで文字を消した");
-                var result = Enumerable.SequenceEqual(answerTextList, CORRECT_TEXT_LIST);
-                if (result == true)
+                if (Enumerable.SequenceEqual(answerTextList, CORRECT_TEXT_LIST))
                 {
                     imageCorrectMark2_3.SetActive(true);
                     userData.hasClearedTextQuest = 1;
